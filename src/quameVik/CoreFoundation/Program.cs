@@ -245,7 +245,7 @@ namespace quameVik.CoreFoundation
         /// </summary>
         public static void SetEnableConfig(string[] arrArgs)
         {
-            if (arrArgs.Length < 2) return;
+            if (arrArgs.Length < 3) return;
             try
             {
                 string strUUID = arrArgs[1];

@@ -1,0 +1,9 @@
+namespace quameVik.CoreFoundation
+{
+    /// <summary>
+    /// The Json writer an IJsonType writes itself into.
+    /// </summary>
+    public interface IJsonWriter
+    {
+    }
+}
