@@ -39,14 +39,6 @@ namespace Vista.UAC
         }
 
         /// <summary>
-        /// Opens the key read-only in the default view; null when it does not exist.
-        /// </summary>
-        public static RegistryKey64 OpenKey(RegistryHive hive, string path)
-        {
-            return OpenKey(hive, path, false, RegWow64Options.None);
-        }
-
-        /// <summary>
         /// Opens the key in the given view; null when it does not exist.
         /// </summary>
         public static RegistryKey64 OpenKey(RegistryHive hive, string path, bool writable, RegWow64Options options)

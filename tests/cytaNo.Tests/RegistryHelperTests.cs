@@ -15,11 +15,13 @@ namespace cytaNo.Tests
         public RegistryHelperTests()
         {
             Registry.LocalMachine.CreateSubKey(TestPath).Close();
+            Registry.CurrentUser.CreateSubKey(TestPath).Close();
         }
 
         public void Dispose()
         {
             Registry.LocalMachine.DeleteSubKeyTree(TestPath, false);
+            Registry.CurrentUser.DeleteSubKeyTree(TestPath, false);
         }
 
         [Fact]
@@ -27,6 +29,8 @@ namespace cytaNo.Tests
         {
             RegistryHelper.SetRegister(RegistryHive.LocalMachine, TestPath, "Name", "value");
             Assert.Equal("value", RegistryHelper.GetRegister(RegistryHive.LocalMachine, TestPath, "Name"));
+            RegistryHelper.SetRegister(RegistryHive.CurrentUser, TestPath, "Name", "user value");
+            Assert.Equal("user value", RegistryHelper.GetRegister(RegistryHive.CurrentUser, TestPath, "Name"));
 
             RegistryHelper.DeleteRegister(RegistryHive.LocalMachine, TestPath, "Name");
             Assert.Null(RegistryHelper.GetRegister(RegistryHive.LocalMachine, TestPath, "Name"));

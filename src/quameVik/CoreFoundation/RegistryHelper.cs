@@ -19,7 +19,7 @@ namespace quameVik.CoreFoundation
             object objReturn = null;
             try
             {                
-                RegistryKey64 st = RegistryKey64.OpenKey(RegistryHive.LocalMachine, pathName);
+                RegistryKey64 st = RegistryKey64.OpenKey(hReg, pathName, false, RegistryKey64.Is64BitOperatingSystem() ? RegistryKey64.RegWow64Options.KEY_WOW64_64KEY : RegistryKey64.RegWow64Options.None);
                 if (st != null)
                 {
                     // Returns null when the key is absent, the value is missing, or any exception
@@ -85,6 +85,7 @@ namespace quameVik.CoreFoundation
                     // Nothing happens when the key cannot be opened; a missing value or other
                     // failure is swallowed.
                     st.DeleteValue(keyName);
+                    st.Close();
                 }
             }
             catch
@@ -111,6 +112,7 @@ namespace quameVik.CoreFoundation
                 {
                     // Any failure, such as a missing subkey, is swallowed.
                     st.DeleteSubKey(subKeyName);
+                    st.Close();
                 }
             }
             catch
@@ -240,7 +242,10 @@ namespace quameVik.CoreFoundation
                             // only keys without one have their subkeys (for example per-profile
                             // entries) examined.
                             if (vsersion != "")
+                            {
+                                subKey.Close();
                                 continue;
+                            }
 
                             foreach (string subKeyName in subKey.GetSubKeyNames())
                             {
@@ -280,7 +285,9 @@ namespace quameVik.CoreFoundation
                                     }
 
                                 }
+                                dotnetRoot.Close();
                             }
+                            subKey.Close();
                         }
                     }
                 }
