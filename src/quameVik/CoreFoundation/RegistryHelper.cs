@@ -19,13 +19,13 @@ namespace quameVik.CoreFoundation
             object objReturn = null;
             try
             {                
-                RegistryKey64 st = RegistryKey64.OpenKey(hReg, pathName, false, RegistryKey64.Is64BitOperatingSystem() ? RegistryKey64.RegWow64Options.KEY_WOW64_64KEY : RegistryKey64.RegWow64Options.None);
-                if (st != null)
+                RegistryKey64 key = RegistryKey64.OpenKey(hReg, pathName, false, RegistryKey64.Is64BitOperatingSystem() ? RegistryKey64.RegWow64Options.KEY_WOW64_64KEY : RegistryKey64.RegWow64Options.None);
+                if (key != null)
                 {
                     // Returns null when the key is absent, the value is missing, or any exception
                     // is logged.
-                    objReturn = st.GetValue(keyName);
-                    st.Close();
+                    objReturn = key.GetValue(keyName);
+                    key.Close();
                 }
             }
             catch (Exception ex)
@@ -42,23 +42,23 @@ namespace quameVik.CoreFoundation
             try
             {
 
-                RegistryKey64 st = null;
+                RegistryKey64 key = null;
                 // On 64-bit systems the 64-bit view is chosen explicitly so writes are not
                 // redirected for a 32-bit process.
                 if (RegistryKey64.Is64BitOperatingSystem())
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
                 }
                 else
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
                 }
-                if (st != null)
+                if (key != null)
                 {
                     // Failures here are swallowed; callers get no sign that the write did not
                     // happen.
-                    st.SetValue(keyName, objValue);
-                    st.Close();
+                    key.SetValue(keyName, objValue);
+                    key.Close();
                 }
             }
             catch
@@ -71,21 +71,21 @@ namespace quameVik.CoreFoundation
         {
             try
             {
-                RegistryKey64 st = null;
+                RegistryKey64 key = null;
                 if (RegistryKey64.Is64BitOperatingSystem())
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
                 }
                 else
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
                 }
-                if (st != null)
+                if (key != null)
                 {
                     // Nothing happens when the key cannot be opened; a missing value or other
                     // failure is swallowed.
-                    st.DeleteValue(keyName);
-                    st.Close();
+                    key.DeleteValue(keyName);
+                    key.Close();
                 }
             }
             catch
@@ -99,20 +99,20 @@ namespace quameVik.CoreFoundation
         {
             try
             {
-                RegistryKey64 st = null;
+                RegistryKey64 key = null;
                 if (RegistryKey64.Is64BitOperatingSystem())
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
                 }
                 else
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
                 }
-                if (st != null)
+                if (key != null)
                 {
                     // Any failure, such as a missing subkey, is swallowed.
-                    st.DeleteSubKey(subKeyName);
-                    st.Close();
+                    key.DeleteSubKey(subKeyName);
+                    key.Close();
                 }
             }
             catch
@@ -125,21 +125,21 @@ namespace quameVik.CoreFoundation
         {
             try
             {
-                RegistryKey64 st = null;
+                RegistryKey64 key = null;
                 if (RegistryKey64.Is64BitOperatingSystem())
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
                 }
                 else
                 {
-                    st = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
                 }
-                if (st != null)
+                if (key != null)
                 {
                     // Failures are logged rather than thrown, so callers cannot tell whether the
                     // subkey exists afterwards.
-                    st.CreateSubKey(subKeyName, true);
-                    st.Close();
+                    key.CreateSubKey(subKeyName, true);
+                    key.Close();
                 }
             }
             catch (Exception ex)
@@ -158,18 +158,18 @@ namespace quameVik.CoreFoundation
 
         public static RegistryKey64 OpenKey(RegistryHive hReg, string pathName, bool is32Bit)
         {
-            RegistryKey64 rr = null;
+            RegistryKey64 key = null;
             try
             {
                 // is32Bit true forces the default view even on a 64-bit system; the key is always
                 // opened writable.
                 if (RegistryKey64.Is64BitOperatingSystem() && !is32Bit)
                 {
-                    rr = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.KEY_WOW64_64KEY);
                 }
                 else
                 {
-                    rr = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
+                    key = RegistryKey64.OpenKey(hReg, pathName, true, RegistryKey64.RegWow64Options.None);
                 }
             }
             catch (Exception ex)
@@ -178,7 +178,7 @@ namespace quameVik.CoreFoundation
             }
 
             // Null when the key cannot be opened or opening throws.
-            return rr;
+            return key;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace quameVik.CoreFoundation
                         {
                             RegistryKey64 subKey = ndpRoot.OpenSubKey(dotNETItem);
                             //determine whether the value is existed or not ,avoiding  Unhandled   exception .Ingore any exception
-                            string vsersion = (string)subKey.GetValue("Version", "");
+                            string version = (string)subKey.GetValue("Version", "");
                             // SP and Install go through ToString because they may be stored as
                             // numbers rather than strings.
                             string sp = subKey.GetValue("SP", "").ToString();
@@ -219,10 +219,10 @@ namespace quameVik.CoreFoundation
                             {
                                 DotnetVersionInfo dotNETVersion = new DotnetVersionInfo();
                                 dotNETVersion.Name = dotNETItem;
-                                dotNETVersion.Version = vsersion;
+                                dotNETVersion.Version = version;
                                 dotNETVersion.ServicePack = sp;
                                 allVersion.Add(dotNETVersion);
-                                Console.WriteLine(dotNETItem + "  " + vsersion);
+                                Console.WriteLine(dotNETItem + "  " + version);
                             }
                             else
                             {
@@ -230,10 +230,10 @@ namespace quameVik.CoreFoundation
                                 {
                                     DotnetVersionInfo dotNETVersion = new DotnetVersionInfo();
                                     dotNETVersion.Name = dotNETItem;
-                                    dotNETVersion.Version = vsersion;
+                                    dotNETVersion.Version = version;
                                     dotNETVersion.ServicePack = sp;
                                     allVersion.Add(dotNETVersion);
-                                    Console.WriteLine(dotNETItem + "  " + vsersion + "  SP" + sp);
+                                    Console.WriteLine(dotNETItem + "  " + version + "  SP" + sp);
 
                                 }
 
@@ -241,7 +241,7 @@ namespace quameVik.CoreFoundation
                             // A version key that carries its own Version is taken as complete;
                             // only keys without one have their subkeys (for example per-profile
                             // entries) examined.
-                            if (vsersion != "")
+                            if (version != "")
                             {
                                 subKey.Close();
                                 continue;
@@ -249,18 +249,18 @@ namespace quameVik.CoreFoundation
 
                             foreach (string subKeyName in subKey.GetSubKeyNames())
                             {
-                                RegistryKey64 dotnetRoot = subKey.OpenSubKey(subKeyName);
-                                vsersion = (string)dotnetRoot.GetValue("Version", "");
+                                RegistryKey64 profileKey = subKey.OpenSubKey(subKeyName);
+                                version = (string)profileKey.GetValue("Version", "");
                                 // When a subkey has no Version, sp is not reread and keeps the
                                 // value from the parent or the previous subkey.
-                                if (vsersion != "")
-                                    sp = dotnetRoot.GetValue("SP", "").ToString();
-                                install = dotnetRoot.GetValue("Install", "").ToString(); //install not always exist		
+                                if (version != "")
+                                    sp = profileKey.GetValue("SP", "").ToString();
+                                install = profileKey.GetValue("Install", "").ToString(); //install not always exist		
 
                                 // Subkeys without an Install value are only printed, never added
                                 // to the result.
                                 if (install == "") //no install info, must be later.				
-                                    Console.WriteLine(dotNETItem + "  " + vsersion);
+                                    Console.WriteLine(dotNETItem + "  " + version);
                                 else
                                 {
                                     if ((sp != "") && (install == "1"))
@@ -269,23 +269,23 @@ namespace quameVik.CoreFoundation
                                         // Name joins parent and subkey with a space, e.g. "v4" and
                                         // "Full" give "v4 Full".
                                         dotNETVersion.Name = string.Format("{0} {1}", dotNETItem, subKeyName);
-                                        dotNETVersion.Version = vsersion; ;
+                                        dotNETVersion.Version = version;
                                         dotNETVersion.ServicePack = sp;
                                         allVersion.Add(dotNETVersion);
-                                        Console.WriteLine("  " + subKeyName + "  " + vsersion + "  SP" + sp);
+                                        Console.WriteLine("  " + subKeyName + "  " + version + "  SP" + sp);
                                     }
                                     else if (install == "1")
                                     {
                                         DotnetVersionInfo dotNETVersion = new DotnetVersionInfo();
                                         dotNETVersion.Name = string.Format("{0} {1}", dotNETItem, subKeyName);
-                                        dotNETVersion.Version = vsersion;
+                                        dotNETVersion.Version = version;
                                         dotNETVersion.ServicePack = sp;
                                         allVersion.Add(dotNETVersion);
-                                        Console.WriteLine("  " + subKeyName + "  " + vsersion);
+                                        Console.WriteLine("  " + subKeyName + "  " + version);
                                     }
 
                                 }
-                                dotnetRoot.Close();
+                                profileKey.Close();
                             }
                             subKey.Close();
                         }
