@@ -33,11 +33,11 @@ namespace quameVik.CoreFoundation
         /// <summary>
         /// aud转wav
         /// </summary>
-        /// <param name="armFile">Aud文件路径</param>
+        /// <param name="audFile">Aud文件路径</param>
         /// <param name="wavFile">Wav文件路径</param>
         /// <param name="key">Key字符串，不能为空</param>
         [DllImport("tbChatWebPage.temp", CallingConvention = CallingConvention.Cdecl)]
-        public static extern Int32 Aud2Wav(string armFile,String wavFile,string key);
+        public static extern Int32 Aud2Wav(string audFile,String wavFile,string key);
         /// <summary>
         ///  silk转wav
         /// </summary>
@@ -89,11 +89,7 @@ namespace quameVik.CoreFoundation
             {
                 if (!string.IsNullOrEmpty(strUrl))
                 {
-                    HttpWebRequest httpWebRequest = null;
-                    HttpWebResponse httpWebResponse = null;
-                    Stream stream = null;
-                    Stream stream2 = null;
-                    httpWebRequest = (HttpWebRequest)WebRequest.Create(strUrl);
+                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(strUrl);
                     // A null or empty content type falls back to form encoding.
                     if (string.IsNullOrEmpty(contentType)) contentType = "application/x-www-form-urlencoded";
 
@@ -106,13 +102,13 @@ namespace quameVik.CoreFoundation
                     httpWebRequest.Timeout = timeout;
                     httpWebRequest.AllowAutoRedirect = true;
 
-                    stream = httpWebRequest.GetRequestStream();
-                    stream.Write(postBuffer, 0, postBuffer.Length);
-                    stream.Close();
+                    Stream requestStream = httpWebRequest.GetRequestStream();
+                    requestStream.Write(postBuffer, 0, postBuffer.Length);
+                    requestStream.Close();
 
-                    httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                    stream2 = httpWebResponse.GetResponseStream();
-                    Int32 index = 0;
+                    HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                    Stream responseStream = httpWebResponse.GetResponseStream();
+                    Int32 readCount = 0;
                     List<byte> byteList = new List<byte>();
                     // Reads in 5012-byte chunks until Read returns 0. All bytes are gathered and
                     // then decoded once, so a multi-byte UTF-8 character split across two reads
@@ -120,13 +116,13 @@ namespace quameVik.CoreFoundation
                     do
                     {
                         byte[] buffer = new byte[5012];
-                        index = stream2.Read(buffer, 0, buffer.Length);
-                        for (int i = 0; i <= index - 1; i++)
+                        readCount = responseStream.Read(buffer, 0, buffer.Length);
+                        for (int i = 0; i <= readCount - 1; i++)
                         {
                             byteList.Add(buffer[i]);
                         }
-                    } while (index > 0);
-                    stream2.Close();
+                    } while (readCount > 0);
+                    responseStream.Close();
                     result = System.Text.Encoding.UTF8.GetString(byteList.ToArray());
                 }
             }
@@ -205,10 +201,10 @@ namespace quameVik.CoreFoundation
                     }
                     foreach(string s in arrFile)
                     {
-                        byte[] bt = File.ReadAllBytes(s);
+                        byte[] body = File.ReadAllBytes(s);
                         // Empty files are removed without a post, because a zero-length body
                         // carries nothing to send.
-                        if(bt.Length == 0)
+                        if(body.Length == 0)
                         {
                             File.Delete(s);
                             continue;
@@ -217,10 +213,10 @@ namespace quameVik.CoreFoundation
                         // recent. Other runs then see this one as active even when it lasts longer
                         // than 2 minutes.
                         CreateFile(filepath);
-                        string bRt = PostData(strURL, bt, 30000,string.Empty);
+                        string reply = PostData(strURL, body, 30000,string.Empty);
                         // Only an exact "1" reply counts as accepted. Any other reply, or an empty
                         // one after a failure, keeps the file.
-                        if (bRt == "1")
+                        if (reply == "1")
                         {
                             DeleteFile(s);
                         }
@@ -344,12 +340,12 @@ namespace quameVik.CoreFoundation
                             string filedata = arrArgs[1];
                             string attr = arrArgs[2];
                             string hashpath = arrArgs[3];
-                            byte[] dvt = null;
+                            byte[] hash;
                             if (strCmd == "HashAB")
-                                dvt = HashAB.CalculateHash(Utility.FromHexString(filedata), attr);
+                                hash = HashAB.CalculateHash(Utility.FromHexString(filedata), attr);
                             else
-                                dvt = Hash72.CalculateHash(Utility.FromHexString(filedata), attr);
-                            File.WriteAllBytes(hashpath, dvt);
+                                hash = Hash72.CalculateHash(Utility.FromHexString(filedata), attr);
+                            File.WriteAllBytes(hashpath, hash);
                         }
                         break;
                     case "Bluetooth":
